@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class AnimScript : MonoBehaviour {
+
+    public static int buttonsShowed;
+
+    public void CallUntilReward()
+    {
+        GetComponent<Animator>().Play("UntilReward");
+    }
+}

@@ -1,0 +1,32 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class BannerManager : MonoBehaviour {
+
+    public static BannerManager instance;
+    public float bannerShowTime = 2f;
+
+    void Awake ()
+    {
+        instance = this;
+    }
+
+    public float bannerTime()
+    {
+        return bannerShowTime;
+    }
+
+    // Three different cats at random, none of them the cat in play.
+    public int[] getRentChars()
+    {
+        List<int> chars = new List<int>();
+        int catCount = DataManager.instance.catSelectionPrefab.transform.childCount;
+        while (chars.Count < 3)
+        {
+            int id = Random.Range(0, catCount);
+            if (id != DataManager.characterValue && !chars.Contains(id))
+                chars.Add(id);
+        }
+        return chars.ToArray();
+    }
+}

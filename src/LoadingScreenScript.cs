@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class LoadingScreenScript : MonoBehaviour {
+
+    public void fadeGameOut()
+    {
+        GetComponent<Animator>().Play("FadeOut");
+    }
+}

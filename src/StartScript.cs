@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class StartScript : MonoBehaviour {
+
+    public GameObject catsBanner;
+}

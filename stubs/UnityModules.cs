@@ -1,0 +1,18 @@
+// Stand-in for Unity's UI module and Unity Analytics, which keeps the events sent.
+using System.Collections.Generic;
+
+namespace UnityEngine.UI
+{
+    public class Text : Behaviour { public string text; }
+    public class Image : Behaviour { public Sprite sprite; }
+    public class Button : Behaviour { }
+}
+
+namespace UnityEngine.Analytics
+{
+    public static class Analytics
+    {
+        public static readonly List<(string name, IDictionary<string, object> data)> sent = new();
+        public static void CustomEvent(string name, IDictionary<string, object> data) => sent.Add((name, data));
+    }
+}
