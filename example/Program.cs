@@ -7,13 +7,13 @@ MonoBehaviour.RunFrame(0.02f);
 HUDScript hud = MainScene.hud;
 SpriteRenderer catRenderer = MainScene.cat.GetComponent<SpriteRenderer>();
 MainScene.cat.StartGame(CatSelectionData.getCatData(DataManager.characterValue).skinName);
-Console.WriteLine("Cat: " + catRenderer.sprite?.name);
+Console.WriteLine("Cat: " + catRenderer.sprite.name);
 Input.held = true;
 MonoBehaviour.RunFrame(0.02f);
-Console.WriteLine("Held: " + catRenderer.sprite?.name);
+Console.WriteLine("Held: " + catRenderer.sprite.name);
 Input.held = false;
 MonoBehaviour.RunFrame(0.02f);
-Console.WriteLine("Released: " + catRenderer.sprite?.name);
+Console.WriteLine("Released: " + catRenderer.sprite.name);
 for (int i = 0; i < 3; i++)
 {
     PlayerScript.posScore += 4;

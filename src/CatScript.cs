@@ -25,7 +25,8 @@ public class CatScript : MonoBehaviour
 
     public void StartGame(string catSpriteName)
     {
-        inversedCatSprite = Resources.Load<Sprite>("Textures/" +catSpriteName);
+        catSprite = Resources.Load<Sprite>("Textures/" +catSpriteName);
+        inversedCatSprite = Resources.Load<Sprite>("Textures/" + catSpriteName + "Inversed");
         GetComponent<SpriteRenderer>().sprite = catSprite;
         // Turns the cat to face the camera's position at the start of a round, with world up
         // keeping it upright.

@@ -140,8 +140,8 @@ public class HUDScript : MonoBehaviour {
             scoreText.text = string.Empty + score;
 
 		// A zero highscore means no previous best, so the first run never shows the new-highscore
-		// notice; this posts the sound every frame while the score stays above it.
-		if (score>highscore && highscore!=0)
+		// notice; the sound is posted once, when the notice is shown.
+		if (score>highscore && highscore!=0 && !newHighScoreText.gameObject.activeSelf)
 		{
 		    newHighScoreText.gameObject.SetActive(true);
 		    Fabric.EventManager.Instance.PostEvent("highscore");
