@@ -16,7 +16,6 @@ public class BannerManager : MonoBehaviour {
         return bannerShowTime;
     }
 
-    // Three different cats at random, none of them the cat in play.
     public int[] getRentChars()
     {
         List<int> chars = new List<int>();

@@ -3,7 +3,6 @@ using UnityEngine;
 public class DataManager : MonoBehaviour {
 
     public static DataManager instance;
-    // Build switch for the premium build.
     public static bool FRENCH_PREMIUM_BUILD = false;
     public static int characterValue;
     public bool giveTestMoney;

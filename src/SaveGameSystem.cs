@@ -20,7 +20,6 @@ public static class SaveGameSystem {
     {
         SavedData data = Load();
         change(data);
-        Directory.CreateDirectory(Application.persistentDataPath);
         using (FileStream file = File.Create(SavePath))
             serializer.Serialize(file, data);
     }

@@ -1,6 +1,3 @@
-using System;
-
-[Serializable]
 public class SavedData {
 
     public float gameVer = 1.0f;

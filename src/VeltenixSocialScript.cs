@@ -2,7 +2,6 @@ using UnityEngine;
 
 public class VeltenixSocialScript : MonoBehaviour {
 
-    // 0: best run, 1: total of all runs.
     static readonly string[] leaderboards = { "bestScore", "totalScore" };
 
     public void ReportScore(int leaderboard, int score)
