@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-// The engine's part: builds the main scene as the editor laid it out and sends Awake.
+// Builds the main scene as the editor laid it out, and sends Awake.
 public static class MainScene
 {
 	public static HUDScript hud;
@@ -22,7 +22,7 @@ public static class MainScene
 	public static void Load()
 	{
 		MonoBehaviour.ClearScene();
-		Make<Camera>("Main Camera");
+		Make<Camera>("Main Camera").transform.position = new Vector3 { z = -10 };
 		Make("Audio");
 		Make("GoBack");
 		cat = Make<SpriteRenderer>("Cat").gameObject.AddComponent<CatScript>();

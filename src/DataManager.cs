@@ -19,7 +19,7 @@ public class DataManager : MonoBehaviour {
         instance = this;
     }
 
-    // True once every cat is unlocked: no reward is left to earn.
+    // Every cat is unlocked: no reward is left to earn.
     public bool gameEnd()
     {
         for (int i = 0; i < catSelectionPrefab.transform.childCount; i++)

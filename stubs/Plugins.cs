@@ -20,7 +20,7 @@ namespace SmartLocalization
 	public class LanguageManager
 	{
 		public static readonly LanguageManager Instance = new();
-		readonly Dictionary<string, string> texts = File.ReadLines(Path.Combine(AppContext.BaseDirectory, "Language.txt"))
+		readonly Dictionary<string, string> texts = File.ReadLines(AppContext.BaseDirectory + "Language.txt")
 			.Select(line => line.Split('=', 2)).ToDictionary(pair => pair[0], pair => pair[1]);
 		public string GetTextValue(string key) => texts[key];
 	}

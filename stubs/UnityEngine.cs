@@ -34,7 +34,7 @@ public class GameObject : Object
 	}
 
 	public GameObject gameObject => this;
-	public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+	public bool activeInHierarchy => activeSelf && (transform.parent?.gameObject.activeInHierarchy ?? true);
 
 	public void SetActive(bool value)
 	{

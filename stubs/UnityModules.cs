@@ -1,4 +1,4 @@
-// Stand-in for Unity's UI module and Unity Analytics, which keeps the last event of each name.
+// Stand-in for Unity's UI and Analytics (keeps the last event of each name).
 using System.Collections.Generic;
 
 namespace UnityEngine.UI

@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Each test: a fresh scene, its own save folder, the static state it touches reset.
 public class JobTests
 {
 	static HUDScript hud => MainScene.hud;
@@ -39,6 +38,7 @@ public class JobTests
 		}
 		cat.StartGame("Ninja");
 		Shows("");
+		Assert.Equal(-10, cat.transform.lookedAt.z);
 		PlayerScript.gamePaused = Input.held = true;
 		Shows("");
 		PlayerScript.gamePaused = false;
@@ -47,9 +47,10 @@ public class JobTests
 		Shows("");
 		cat.useTap = PlayerScript._isTouching = true;
 		Shows("Inversed");
-		PlayerScript.gamePaused = true;
 		PlayerScript._isTouching = false;
-		Shows("Inversed");
+		Shows("");
+		PlayerScript.gamePaused = PlayerScript._isTouching = true;
+		Shows("");
 	}
 
 	[Fact]
@@ -150,7 +151,7 @@ public class JobTests
 		hud.HighScoreFunc(3);
 		Assert.True(SaveGameSystem.getTimesPlayed() == 1 && Social.scores["totalScore"] == 11 && hud.highScoreText.gameObject.activeSelf);
 		hud.HighScoreFunc(9);
-		Assert.True(hud.highscorePopUp.activeSelf);
+		Assert.True(hud.highscorePopUp.activeSelf && !hud.highScoreText.gameObject.activeSelf);
 	}
 
 	[Fact]
@@ -183,10 +184,13 @@ public class JobTests
 		Assert.Null(GameObject.Find("NormalBanner"));
 		Frame();
 		Sprite[] offered = { banner.rentCharacter1.sprite, banner.rentCharacter2.sprite, banner.rentCharacter3.sprite };
-		Assert.Equal(3, offered.Distinct().Count());
+		Assert.Equal(3, offered.Distinct().Count(sprite => sprite != null));
 		Assert.DoesNotContain(CatSelectionData.getCatData(1).GetComponent<Image>().sprite, offered);
-		banner.TryCharacter(2);
-		CatSelectionData rented = CatSelectionData.getCatData(DataManager.characterValue);
-		Assert.True(offered[2] == rented.GetComponent<Image>().sprite && MainScene.cat.GetComponent<SpriteRenderer>().sprite.name == "Textures/" + rented.skinName);
+		for (int slot = 0; slot < 3; slot++)
+		{
+			banner.TryCharacter(slot);
+			CatSelectionData rented = CatSelectionData.getCatData(DataManager.characterValue);
+			Assert.True(offered[slot] == rented.GetComponent<Image>().sprite && MainScene.cat.GetComponent<SpriteRenderer>().sprite.name == "Textures/" + rented.skinName);
+		}
 	}
 }
