@@ -4,7 +4,6 @@ using UnityEngine;
 public class BannerManager : MonoBehaviour {
 
     public static BannerManager instance;
-    public float bannerShowTime = 2f;
 
     void Awake ()
     {
@@ -13,7 +12,7 @@ public class BannerManager : MonoBehaviour {
 
     public float bannerTime()
     {
-        return bannerShowTime;
+        return 2f;
     }
 
     public int[] getRentChars()

@@ -28,9 +28,9 @@ public class CatScript : MonoBehaviour
         catSprite = Resources.Load<Sprite>("Textures/" +catSpriteName);
         inversedCatSprite = Resources.Load<Sprite>("Textures/" + catSpriteName + "Inversed");
         GetComponent<SpriteRenderer>().sprite = catSprite;
-        // Turns the cat to face the camera's position at the start of a round, with world up
+        // Turns the cat to face the camera at the start of a round, with world up
         // keeping it upright.
-        _tran.LookAt(Camera.main.transform.position, Vector3.up);
+        _tran.LookAt(_tran.position + Camera.main.transform.forward, Vector3.up);
     }
 	
 	// Update is called once per frame

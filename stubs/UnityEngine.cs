@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine and its leaderboards (Social): what the scripts call, and what the
-// start needs to build a scene and run frames.
+// Stand-in for Unity and its leaderboards (Social), with what the start needs to run frames.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -102,7 +101,7 @@ public class Transform : Component
 {
 	public Transform parent;
 	public readonly List<Transform> children = new();
-	public Vector3 position, lookedAt;
+	public Vector3 position, lookedAt, forward = new() { z = 1 };
 
 	public int childCount => children.Count;
 	public Transform GetChild(int index) => children[index];
@@ -114,6 +113,7 @@ public struct Vector3
 {
 	public float x, y, z;
 	public static Vector3 up => new Vector3 { y = 1 };
+	public static Vector3 operator +(Vector3 a, Vector3 b) => new() { x = a.x + b.x, y = a.y + b.y, z = a.z + b.z };
 }
 
 public class Sprite : Object { }
@@ -151,7 +151,7 @@ public static class Time
 
 public static class Application
 {
-	public static string persistentDataPath = System.IO.Directory.CreateDirectory(System.IO.Path.GetTempPath() + "cat-game").FullName;
+	public static string persistentDataPath = System.IO.Path.GetTempPath();
 	public static string loadedLevel;
 	public static void LoadLevel(string name) => loadedLevel = name;
 }

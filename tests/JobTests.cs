@@ -38,7 +38,7 @@ public class JobTests
 		}
 		cat.StartGame("Ninja");
 		Shows("");
-		Assert.Equal(-10, cat.transform.lookedAt.z);
+		Assert.Equal(1, cat.transform.lookedAt.z);
 		PlayerScript.gamePaused = Input.held = true;
 		Shows("");
 		PlayerScript.gamePaused = false;
