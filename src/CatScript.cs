@@ -41,7 +41,7 @@ public class CatScript : MonoBehaviour
         {
             if (Input.GetMouseButton(0))
             {
-                GetComponent<SpriteRenderer>().sprite = inversedCatSprite; ;
+                GetComponent<SpriteRenderer>().sprite = inversedCatSprite;
             }
 
             else if (Input.GetMouseButtonUp(0))
@@ -62,7 +62,7 @@ public class CatScript : MonoBehaviour
             }
             else if(PlayerScript._isTouching)
             {
-                GetComponent<SpriteRenderer>().sprite = inversedCatSprite; ;
+                GetComponent<SpriteRenderer>().sprite = inversedCatSprite;
 
             }
         }

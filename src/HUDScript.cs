@@ -117,13 +117,12 @@ public class HUDScript : MonoBehaviour {
 	{		
 		// The Audio object is destroyed before reloading, presumably because it survives scene
 		// loads and would otherwise be duplicated.
-		Destroy (GameObject.Find ("Audio").gameObject); 
+		Destroy (GameObject.Find ("Audio")); 
         Application.LoadLevel("main");
 	}
 	public void UpdateHUD()
 	{
-        string finalScore = string.Empty + SaveGameSystem.getCoins();
-        checkpointText.text = finalScore;
+        checkpointText.text = string.Empty + SaveGameSystem.getCoins();
 	}
     public void DeleteAll(){
         PlayerPrefs.DeleteAll();

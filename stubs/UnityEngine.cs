@@ -32,7 +32,6 @@ public class GameObject : Object
 		scene.Add(this);
 	}
 
-	public GameObject gameObject => this;
 	public bool activeInHierarchy => activeSelf && (transform.parent?.gameObject.activeInHierarchy ?? true);
 
 	public void SetActive(bool value)
