@@ -4,14 +4,14 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class JobTests
+public class GameTests
 {
 	static HUDScript hud => MainScene.hud;
 	static string Coins => hud.checkpointText.text;
 	static void Frame(float seconds = 0.1f) => MonoBehaviour.RunFrame(seconds);
 	static GameObject Hud(string path) => path.Split('/').Aggregate(hud.transform, (t, name) => t.Find(name)).gameObject;
 
-	public JobTests()
+	public GameTests()
 	{
 		Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
 		DataManager.FRENCH_PREMIUM_BUILD = PlayerScript.gamePaused = PlayerScript._isTouching = Input.held = false;
